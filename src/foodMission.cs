@@ -52,12 +52,13 @@ public class foodMission : MonoBehaviour
         
 
 
-        // Stays true after completion, so completeMission runs again every frame while a food
-        // mission is active.
+        // foodInTrigger is cleared on completion, so completeMission runs once for the food
+        // brought.
         if (isFoodMission == true && foodInTrigger == true)
         {
             GetComponent<MeshRenderer>().enabled = false;
             playerManager.GetComponent<PlayerManager>().completeMission();
+            foodInTrigger = false;
         }
        
     }

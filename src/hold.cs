@@ -105,10 +105,10 @@ public class hold : MonoBehaviour
                 Selected.GetComponent<Renderer>().material = SelectionMaterial;
             }
         }
-        // Throw and drop run before the new grab raycast, so a single Grab press while holding
-        // drops the item here and can drop it again below.
+        // Throw and drop run before the new grab raycast; a Grab press while holding drops the
+        // item and ends this update, so the raycast below cannot pick it up again.
         if (Input.GetButtonDown("Throw") && IsHolding) ThrowItem();
-        if (Input.GetButtonDown("Grab") && IsHolding) DropObject();
+        if (Input.GetButtonDown("Grab") && IsHolding) { DropObject(); return; }
 
         if (Input.GetButton("ForcePushUp")) PushUpDown(1.0f);
         if (Input.GetButton("ForcePushDown")) PushUpDown(-1.0f);
