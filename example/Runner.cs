@@ -12,6 +12,7 @@ public class Runner
 {
     Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
     Dictionary<Text, string> texts = new Dictionary<Text, string>();
+    List<KeyCode> lastTaps = new List<KeyCode>();
 
     // Loads the main menu with PlayerPrefs from prefsFile (null: kept in memory only).
     public Runner(string prefsFile)
@@ -49,11 +50,15 @@ public class Runner
             else if (equals > 0) Input.SetAxis(word.Substring(0, equals).Replace('_', ' '), float.Parse(word.Substring(equals + 1), CultureInfo.InvariantCulture));
             else if (System.Enum.TryParse(word.TrimEnd('+', '-'), out KeyCode key))
             {
-                Input.SetKey(key, !word.EndsWith("-"));
                 if (!word.EndsWith("+") && !word.EndsWith("-")) taps.Add(key);
+                else Input.SetKey(key, word.EndsWith("+"));
             }
             else output.Add("? " + word);
         }
+        // A key tapped again on the next line is first seen up for a frame.
+        if (taps.Intersect(lastTaps).Any()) Host.Frame();
+        taps.ForEach(k => Input.SetKey(k, true));
+        lastTaps = taps;
         for (int f = 0; f < frames && !Host.quit; f++)
         {
             Host.Frame();
@@ -130,6 +135,8 @@ public class Runner
     // The object, its place, its components' state and its scripts' public fields.
     public static List<string> Look(string name)
     {
+        if (name == "Screen") return new List<string> { $"Screen: {Screen.currentResolution}, fullscreen {Screen.fullScreen}; quality {QualitySettings.level}" };
+        if (name == "PlayerPrefs") return new List<string> { PlayerPrefs.Describe() };
         GameObject go = Host.Find(name);
         if (go == null) return new List<string> { "no " + name };
         var lines = new List<string> { $"{go.name} ({(go.activeInHierarchy ? "active" : "inactive")}, tag {go.tag}): position {go.transform.position}, rotation {go.transform.rotation}" };
@@ -144,7 +151,7 @@ public class Runner
 
     static string Show(object value, int depth)
     {
-        if (value is Object o) return o == null ? "null" : o is Component c ? c.gameObject.name : o.name;
+        if (value is Object o) return o == null ? "null" : o is Component c ? c.gameObject.name : o.ToString();
         if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsValueType) return value?.ToString() ?? "null";
         if (value is IEnumerable list) return "[" + string.Join(", ", list.Cast<object>().Select(v => Show(v, depth))) + "]";
         if (depth == 0) return value.GetType().Name;

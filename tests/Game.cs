@@ -21,9 +21,18 @@ public class Game
     public static Game Level(int index, string prefs = null)
     {
         var game = new Game(prefs);
-        game.Do("click:Play");
-        if (index == 2) game.Do("Vertical=-1 wait:60", "Vertical=0");
-        return game;
+        game.Do("click:Play", "wait:1");
+        return index == 2 ? game.Portal() : game;
+    }
+
+    // Walks back until the portal there loads the other level.
+    public Game Portal()
+    {
+        int scene = UnityEngine.SceneManagement.SceneManager.current;
+        Do("Vertical=-1");
+        while (UnityEngine.SceneManagement.SceneManager.current == scene) Do("");
+        Do("Vertical=0");
+        return this;
     }
 
     public List<string> Do(params string[] lines) => lines.SelectMany(runner.Step).ToList();

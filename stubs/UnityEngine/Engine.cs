@@ -55,6 +55,7 @@ namespace UnityEngine
             foreach (string kind in new[] { "i:", "f:", "s:" }) values.Remove(kind + key);
         }
         public static void DeleteAll() => values.Clear();
+        public static string Describe() => "PlayerPrefs: " + string.Join(", ", values.Select(p => p.Key + " = " + p.Value));
     }
 
     // Unity's log: to standard error.

@@ -60,58 +60,40 @@ namespace UnityEngine.UI
     }
 
     // Setting a value in code fires onValueChanged only when it changes, as in Unity.
-    public class Dropdown : Behaviour
+    public class ValueWidget<T> : Behaviour
     {
-        int current;
-        public List<string> options = new List<string>();
-        public UnityEvent<int> onValueChanged = new UnityEvent<int>();
-        public int value
+        T current;
+        public UnityEvent<T> onValueChanged = new UnityEvent<T>();
+        protected T Value
         {
             get => current;
             set
             {
-                if (value == current) return;
+                if (Equals(value, current)) return;
                 current = value;
                 onValueChanged.Invoke(value);
             }
         }
+        public override string ToString() => GetType().Name + ": " + current;
+    }
+
+    public class Dropdown : ValueWidget<int>
+    {
+        public List<string> options = new List<string>();
+        public int value { get => Value; set => Value = value; }
         public void ClearOptions() => options.Clear();
         public void AddOptions(List<string> added) => options.AddRange(added);
         public void RefreshShownValue() { }
-        public override string ToString() => "Dropdown: " + (current < options.Count ? options[current] : current.ToString());
+        public override string ToString() => "Dropdown: " + (Value < options.Count ? options[Value] : Value.ToString());
     }
 
-    public class Toggle : Behaviour
+    public class Toggle : ValueWidget<bool>
     {
-        bool on;
-        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
-        public bool isOn
-        {
-            get => on;
-            set
-            {
-                if (value == on) return;
-                on = value;
-                onValueChanged.Invoke(value);
-            }
-        }
-        public override string ToString() => "Toggle: " + (on ? "on" : "off");
+        public bool isOn { get => Value; set => Value = value; }
     }
 
-    public class Slider : Behaviour
+    public class Slider : ValueWidget<float>
     {
-        float current;
-        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
-        public float value
-        {
-            get => current;
-            set
-            {
-                if (value == current) return;
-                current = value;
-                onValueChanged.Invoke(value);
-            }
-        }
-        public override string ToString() => "Slider: " + current;
+        public float value { get => Value; set => Value = value; }
     }
 }
