@@ -84,7 +84,8 @@ public class MissionManager : MonoBehaviour
 
     public void CompleteMission()
     {
-        missions[index].completed = true;
+        // The player's current mission, which need not be the one on the page now.
+        playerManager.GetComponent<PlayerManager>().CurrentMission.completed = true;
         // Completing clears the player's mission so only one mission can be active at a time.
         playerManager.GetComponent<PlayerManager>().CurrentMission = nullMission;
         playerManager.GetComponent<PlayerManager>().acceptedMission = false;

@@ -92,16 +92,17 @@ public class AnimalTests
     }
 
     [Fact]
-    public void FoodMissionCompletesOnceWithNoErrorAfterIt()
+    public void FoodMissionCompletesOnceAndOnlyItselfWithNoErrorAfterIt()
     {
         var game = AtDog(bone: true);
-        game.Do("E", "click:Missions", "click:AcceptMission", "E", "Vertical=1 wait:40", "Vertical=0");
+        game.Do("E", "click:Missions", "click:AcceptMission", "click:NextMission", "E", "Vertical=1 wait:40", "Vertical=0");
         var log = new StringWriter();
         System.Console.SetError(log);
         try { game.Do("wait:20"); }
         finally { System.Console.SetError(new StreamWriter(System.Console.OpenStandardError()) { AutoFlush = true }); }
         Assert.Equal(20, Score);
         Assert.DoesNotContain("Exception", log.ToString());
+        Assert.False(Get<AnimalTrigger>("Dog").missions[1].completed);
     }
 
     [Fact]
