@@ -23,7 +23,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object other ? this == other : o == null && this == null;
         public override int GetHashCode() => base.GetHashCode();
 
-        public static GameObject Instantiate(GameObject original) => Host.Copy(original, null, null, null);
         public static GameObject Instantiate(GameObject original, Transform parent) => Host.Copy(original, parent, null, null);
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Host.Copy(original, null, position, rotation);
 
