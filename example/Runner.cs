@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class Runner
 {
     Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
-    Dictionary<Text, string> texts = new Dictionary<Text, string>();
+    Dictionary<GameObject, string> texts = new Dictionary<GameObject, string>();
     List<KeyCode> lastTaps = new List<KeyCode>();
 
     // Loads the main menu with PlayerPrefs from prefsFile (null: kept in memory only).
@@ -73,8 +73,12 @@ public class Runner
     {
         var output = new List<string>();
         var now = Host.Objects.ToList();
-        foreach (GameObject go in shown.Keys.Except(now).Where(go => shown[go]).ToList()) output.Add("-" + go.name);
-        foreach (GameObject go in shown.Keys.Except(now).ToList()) shown.Remove(go);
+        foreach (GameObject go in shown.Keys.Except(now).ToList())
+        {
+            if (shown[go]) output.Add("-" + go.name);
+            shown.Remove(go);
+            texts.Remove(go);
+        }
         foreach (GameObject go in now)
         {
             bool active = go.activeInHierarchy, was = shown.TryGetValue(go, out bool s) && s;
@@ -82,8 +86,8 @@ public class Runner
             if (active != was && (text == null || !active)) output.Add((active ? "+" : "-") + go.name);
             shown[go] = active;
             if (text == null || !active) continue;
-            if (!was || !texts.TryGetValue(text, out string before) || before != text.text) output.Add(go.name + ": " + text.text);
-            texts[text] = text.text;
+            if (!was || !texts.TryGetValue(go, out string before) || before != text.text) output.Add(go.name + ": " + text.text);
+            texts[go] = text.text;
         }
         return output;
     }

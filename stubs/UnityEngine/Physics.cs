@@ -13,11 +13,10 @@ namespace UnityEngine
         public Vector3 size = new Vector3(1, 1, 1);
         public Vector3 center;
         public bool isTrigger;
-        public bool enabled = true;
 
         internal Vector3 min => transform.position + center - size / 2;
         internal Vector3 max => transform.position + center + size / 2;
-        internal bool Live => enabled && !destroyed && gameObject.activeInHierarchy;
+        internal bool Live => !destroyed && gameObject.activeInHierarchy;
         internal Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         internal bool Overlaps(Collider o) =>
             min.x < o.max.x && o.min.x < max.x && min.y < o.max.y && o.min.y < max.y && min.z < o.max.z && o.min.z < max.z;
@@ -72,7 +71,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        internal static HashSet<(Collider trigger, Collider other)> touching = new HashSet<(Collider trigger, Collider other)>();
 
         static List<Collider> Live() => Host.components.OfType<Collider>().Where(c => c.Live).ToList();
 
@@ -83,19 +82,20 @@ namespace UnityEngine
             List<Collider> live = Live(), solids = live.Where(c => !c.isTrigger).ToList();
             foreach (Rigidbody rb in Host.components.OfType<Rigidbody>().Where(r => !r.isKinematic && r.gameObject.activeInHierarchy).ToList())
                 rb.Step(Time.deltaTime, solids);
+            List<Collider> bodies = solids.Where(o => o.attachedRigidbody != null).ToList();
             var now = new HashSet<(Collider trigger, Collider other)>(
                 from t in live where t.isTrigger
-                from o in solids where o.gameObject != t.gameObject && o.attachedRigidbody != null && t.Overlaps(o)
+                from o in bodies where o.gameObject != t.gameObject && t.Overlaps(o)
                 select (t, o));
             foreach (var pair in now.Except(touching).ToList())
             {
-                Host.Send(pair.Item1.gameObject, "OnTriggerEnter", pair.Item2);
-                Host.Send(pair.Item2.gameObject, "OnTriggerEnter", pair.Item1);
+                Host.Send(pair.trigger.gameObject, "OnTriggerEnter", pair.other);
+                Host.Send(pair.other.gameObject, "OnTriggerEnter", pair.trigger);
             }
-            foreach (var pair in touching.Except(now).Where(p => p.Item1.Live && p.Item2.Live).ToList())
+            foreach (var pair in touching.Except(now).Where(p => p.trigger.Live && p.other.Live).ToList())
             {
-                Host.Send(pair.Item1.gameObject, "OnTriggerExit", pair.Item2);
-                Host.Send(pair.Item2.gameObject, "OnTriggerExit", pair.Item1);
+                Host.Send(pair.trigger.gameObject, "OnTriggerExit", pair.other);
+                Host.Send(pair.other.gameObject, "OnTriggerExit", pair.trigger);
             }
             touching = now;
         }
