@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Switches between first-person head look and third-person orbit with V; movement runs in
-/// FixedUpdate.
+/// LateUpdate.
 /// </summary>
 public class CameraController : MonoBehaviour
 {
@@ -76,7 +76,7 @@ public class CameraController : MonoBehaviour
         {
             
             // Yaw speed scales with distance, so a farther camera sweeps faster per mouse
-            // movement; 0.02 is a fixed per-step factor.
+            // movement; 0.02 is a fixed factor on each frame's mouse movement.
             x += Input.GetAxis("Mouse X") * xSpeed * distance * 0.02f;
             
             y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
@@ -97,9 +97,15 @@ public class CameraController : MonoBehaviour
             transform.position = position;
         }
     }
-    private void FixedUpdate()
+    // Runs once a rendered frame, so each frame's mouse movement counts once. Like the physics
+    // step, it stands still while time is stopped, which leaves the cursor free under the pause
+    // menu and the reading panel.
+    private void LateUpdate()
     {
-       
+        if (Time.timeScale == 0)
+        {
+            return;
+        }
         
         if(isInFps == true)
         {
@@ -117,8 +123,7 @@ public class CameraController : MonoBehaviour
     void fpsMode()
     {
         Player.GetComponent<playerController>().fpsMode = isInFps;
-        // Time.deltaTime inside FixedUpdate gives the fixed step, so this lerp moves a fixed
-        // fraction of the gap each physics step.
+        // The lerp moves a part of the gap that grows with the frame's time.
         transform.position = Vector3.Lerp(transform.position, fps.transform.position, 10 * Time.deltaTime);
 
         if (Player.GetComponent<playerController>().isTalking == true || Player.GetComponent<playerController>().isInspecting == true)

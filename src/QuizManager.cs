@@ -60,12 +60,13 @@ public class QuizManager : MonoBehaviour
             }
             else
             {
-                // An already answered question is only skipped by the index; nothing is shown
-                // until StartQuiz runs again.
+                // An already answered question is skipped, and StartQuiz runs again to show the
+                // next one.
                 if (quiz[i].answered)
                 {
                     Debug.Log("This is Answered");
                     i++;
+                    StartQuiz();
                 }
                 else
                 {

@@ -18,14 +18,15 @@ public class RotateObject : MonoBehaviour
 
     void OnMouseDown()
     {
+        // A new press cancels the auto spin still pending from the last release.
+        CancelInvoke("enableAutoRotate");
         autoRotate = false;
         Cursor.lockState = CursorLockMode.Confined;
         Cursor.visible = false;
     }
     void OnMouseUp()
     {
-        // Auto spin resumes 2 s after release; a quick new press does not cancel that pending
-        // call.
+        // Auto spin resumes 2 s after release.
         Invoke("enableAutoRotate", 2);
         Cursor.lockState = CursorLockMode.None;
         Cursor.visible = true;

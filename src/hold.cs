@@ -99,22 +99,25 @@ public class hold : MonoBehaviour
         {
             if (Hit.transform.tag == "Pickable")
             {
-                Item = Hit.rigidbody.gameObject;
-                DefaultMaterial = Item.GetComponent<Renderer>().material;
-                Selected = Item.GetComponent<Rigidbody>();
+                // While an item is held it stays the Item; another one looked at is only
+                // highlighted.
+                if (!IsHolding) Item = Hit.rigidbody.gameObject;
+                DefaultMaterial = Hit.rigidbody.GetComponent<Renderer>().material;
+                Selected = Hit.rigidbody;
                 Selected.GetComponent<Renderer>().material = SelectionMaterial;
             }
         }
-        // Throw and drop run before the new grab raycast; a Grab press while holding drops the
-        // item and ends this update, so the raycast below cannot pick it up again.
+        // Throw and drop run before the new grab raycast; grab is read before the drop, so the
+        // Grab press that drops the item cannot pick it up again below.
         if (Input.GetButtonDown("Throw") && IsHolding) ThrowItem();
-        if (Input.GetButtonDown("Grab") && IsHolding) { DropObject(); return; }
+        bool grab = Input.GetButtonDown("Grab") && !IsHolding;
+        if (Input.GetButtonDown("Grab") && IsHolding) DropObject();
 
         if (Input.GetButton("ForcePushUp")) PushUpDown(1.0f);
         if (Input.GetButton("ForcePushDown")) PushUpDown(-1.0f);
 
 
-        if (Input.GetButtonDown("Grab") && Physics.Raycast(transform.position, transform.forward, out RaycastHit hit, Distance))
+        if (grab && Physics.Raycast(transform.position, transform.forward, out RaycastHit hit, Distance))
         {
             if (hit.rigidbody != null && hit.rigidbody.tag == "Pickable")
             {

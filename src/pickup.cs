@@ -89,6 +89,7 @@ public class pickup : MonoBehaviour
                         }
                         else
                         {
+                            Selected.GetComponent<Rigidbody>().isKinematic = true;
                             Selected.transform.parent = startPosition.transform;
 
                             holding = !holding;
@@ -104,9 +105,10 @@ public class pickup : MonoBehaviour
             }
             
         }
-        else
+        // When the ray misses or is off the selected object, the selection and highlight are
+        // cleared, but only when nothing is being held.
+        if (hit.collider == null || hit.transform.gameObject != Selected)
         {
-            // On a miss, the selection and highlight are cleared only when nothing is being held.
             if(Selected != null && holding == false)
             {
                 pickText.gameObject.SetActive(false);

@@ -21,7 +21,11 @@ public class playerController : MonoBehaviour {
     private bool walking;
     private Rigidbody rb;
     private Quaternion camRot;
-    
+    // Presses kept from Update for the next physics step: a key-down lasts one rendered frame,
+    // and a frame may pass with no step.
+    private bool jumpPressed;
+    private bool runPressed;
+
 
     void Start()
     {
@@ -40,13 +44,27 @@ public class playerController : MonoBehaviour {
         // 0.5 s delay.
         canJump = true;
     }
+    void Update()
+    {
+        // No step runs while time is stopped, so no press is kept then.
+        if (Time.timeScale > 0)
+        {
+            if (Input.GetButtonDown("Jump")) jumpPressed = true;
+            if (Input.GetKeyDown(KeyCode.LeftShift)) runPressed = true;
+        }
+    }
     void FixedUpdate(){
+        // This frame's press or one kept from a frame with no step; seen again in the next step,
+        // it changes nothing, as canJump is false by then and the speed already set.
+        bool jump = jumpPressed || Input.GetButtonDown("Jump");
+        bool run = runPressed || Input.GetKeyDown(KeyCode.LeftShift);
+        jumpPressed = false;
+        runPressed = false;
         if (isInspecting == true)
         {
             return;
         }
-        // GetButtonDown in FixedUpdate can miss presses that fall between physics steps.
-        if ( Input.GetButtonDown("Jump") && isGrounded() && canJump ==true){
+        if ( jump && isGrounded() && canJump ==true){
 
 
             canJump = false;
@@ -70,13 +88,14 @@ public class playerController : MonoBehaviour {
         float z = Input.GetAxis("Vertical");
         // Running starts only with straight forward input; any stop in forward input resets speed
         // to walk below.
-        if (Input.GetKeyDown(KeyCode.LeftShift) && walking == true && z > 0 && x == 0)
+        if (run && walking == true && z > 0 && x == 0)
         {
 
             speed = runSpeed;
             charAnim.SetBool("Running", true);
         }
-        if (Input.GetKeyUp(KeyCode.LeftShift))
+        // Checked as a state, so a release on a frame with no step still ends running.
+        if (!Input.GetKey(KeyCode.LeftShift))
         {
             speed = walkSpeed;
             charAnim.SetBool("Running", false);

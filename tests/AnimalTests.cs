@@ -50,6 +50,10 @@ public class AnimalTests
         Assert.Equal("How many legs does a dog have?", Text("QuizQuestion"));
         game.Do("click:Four");
         Assert.Equal("What do dogs like to chew?", Text("QuizQuestion"));
+        // After part of the cat's quiz, the dog's goes on at its first unanswered question.
+        game.Do("E", "Vertical=1 wait:120", "Vertical=0", "E", "click:NextButton", "click:NextButton", "click:QuizButton", "click:Milk");
+        game.Do("E", "Vertical=-1 wait:120", "Vertical=0", "E", "click:QuizButton");
+        Assert.Equal("What do dogs like to chew?", Text("QuizQuestion"));
         game.Do("click:Bones", "click:Woof");
         Assert.Equal(Congrats, Text("QuizQuestion"));
         Assert.False(Shown("Answer1"));

@@ -75,6 +75,13 @@ public class WorldTests
         Assert.Null(bone.transform.parent);
         Assert.False(Get<Rigidbody>("Bone").isKinematic);
         Assert.Equal(0.25f, bone.transform.position.y, 2);
+
+        // With the ball dropped beside the bone, turning to the ball ends the bone's selection.
+        game.Do("V", "Vertical=1 wait:300", "Vertical=0 wait:20", "G", "Vertical=-1 wait:240", "Vertical=0", "G wait:30", "G");
+        Assert.Equal("Highlight", Get<Renderer>("Bone").material.name);
+        game.Do("Mouse_X=-22.5", "Mouse_X=0", "G");
+        Assert.False(Shown("PickText"));
+        Assert.Null(bone.transform.parent);
     }
 
     [Fact]
@@ -86,11 +93,19 @@ public class WorldTests
         game.Do("V", "Vertical=1 wait:300", "Vertical=0 wait:20", "G");
         Assert.True(holder.IsHolding);
         Assert.Equal("HandPoint", ball.transform.parent.gameObject.name);
+        // A small pickable box nearer than the held ball is only highlighted, and the drop still
+        // lets go of the held ball.
+        var box = Object.Instantiate(ball.gameObject, new Vector3(0, 1.6f, 25.62f), Quaternion.identity);
+        box.GetComponent<Rigidbody>().isKinematic = true;
+        box.GetComponent<Collider>().size = new Vector3(0.2f, 0.2f, 0.2f);
+        game.Do("wait:2");
+        Assert.Null(box.transform.parent);
         game.Do("G", "wait:5");
+        Object.Destroy(box);
         Assert.False(holder.IsHolding);
         Assert.Null(ball.transform.parent);
         Assert.True(ball.useGravity);
-        game.Do("R+ wait:10", "R-");
+        game.Do("wait:1", "R+ wait:10", "R-");
         Assert.True(ball.transform.position.y > 1.7f);
         game.Do("wait:150", "G", "T", "wait:2");
         Assert.False(holder.IsHolding);

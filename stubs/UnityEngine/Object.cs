@@ -122,6 +122,7 @@ namespace UnityEngine
 
         // Calls the method by name after the delay, in game time.
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
+        public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
     }
 
     public class Transform : Component, IEnumerable
