@@ -85,7 +85,7 @@ public class MainMenuUiManager : MonoBehaviour
     }
     public void enteredName()
     {
-        string n = nameField.text.ToString();
+        string n = nameField.text;
         // Accepts 1 to 14 characters; an empty or longer name leaves the name panel showing with
         // nothing saved.
         if (n.Length<15 &&n.Length>0)
