@@ -104,10 +104,9 @@ public class PlayerManager : MonoBehaviour
                     }
                     currentlyTalkingTo.GetComponent<AnimalTrigger>().quizFinished = true;
                 }
-                var len = currentlyTalkingTo.GetComponent<AnimalTrigger>().animalSounds.Length;
                 // An animal with no sounds gets a disabled sounds button; triggerSound only guards
                 // against null, so this keeps it from indexing an empty array.
-                if (len.Equals(0))
+                if (currentlyTalkingTo.GetComponent<AnimalTrigger>().animalSounds.Length == 0)
                 {
                     soundsBt.interactable = false;
                 }
