@@ -56,7 +56,7 @@ public class notebookManager : MonoBehaviour
         updateSideButtons(spaceNotes);
     }
 
-    void updateSideButtons(notebookElement[] element)
+    void updateSideButtons(notebookElement[] elements)
     {
         foreach (Transform item in scrollview)
         {
@@ -66,21 +66,21 @@ public class notebookManager : MonoBehaviour
             // the new ones are added.
             Destroy(item.gameObject);
         }
-        for (int i = 0; i < element.Length; i++)
+        for (int i = 0; i < elements.Length; i++)
         {
 
-            var x = element[i];
+            var element = elements[i];
             // Only entries whose name has a PlayerPrefs string are listed; entries without one
             // stay hidden.
-            if (PlayerPrefs.GetString(x.name, "-1") != "-1")
+            if (PlayerPrefs.GetString(element.name, "-1") != "-1")
             {
 
 
-                var test = Instantiate(txtPrefab, scrollview);
+                var entryButton = Instantiate(txtPrefab, scrollview);
 
-                test.transform.GetChild(0).GetComponent<Text>().text = x.name;
-                // x is declared inside the loop, so each listener captures its own element.
-                test.GetComponent<Button>().onClick.AddListener(delegate { openElement(x); });
+                entryButton.transform.GetChild(0).GetComponent<Text>().text = element.name;
+                // element is declared inside the loop, so each listener captures its own entry.
+                entryButton.GetComponent<Button>().onClick.AddListener(delegate { openElement(element); });
             }
         }
     }
